@@ -1,10 +1,5 @@
 using UnityEngine;
 
-public enum GameState{
-	Runing,
-	Pause
-}//Check if game is running or pause.
-
 public class GamePause : MonoBehaviour {
 
 	public static GameState gameState;//On game work if runing work and on pause if pause.
