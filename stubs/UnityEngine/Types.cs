@@ -117,7 +117,7 @@ namespace UnityEngine
 
 		public static void DeleteAll()
 		{
-			values = new Dictionary<string, int>();
+			values = null;
 			System.IO.File.Delete(File);
 		}
 	}
