@@ -56,6 +56,7 @@ public static class Program
 		guide.boom1 = Animator("guideBoom1", 0, -150, false);
 		guide.boom2 = Animator("guideBoom2", 100, -150, false);
 		guide.indexNinja = Button("guideNinja", -100, -150, () => guide.gameObject.SendMessage("NinjaClick")).GetComponent<tk2dSprite>();
+		guide.indexNinja.GetComponent<Button>().figure = true;
 		guide.otherNinja1 = Sprite("guideOther1", 0, -150);
 		guide.otherNinja2 = Sprite("guideOther2", 100, -150);
 		guide.otherNinja1.SetSprite("main_ninja_red_1_1");
@@ -193,14 +194,15 @@ public static class Program
 	}
 }
 
-/// <summary>A scene button: a tap plays the button sound and sends its message.</summary>
+/// <summary>A scene button: a tap plays the button sound, unless it is a figure's, and sends its message.</summary>
 public class Button : MonoBehaviour
 {
 	public System.Action onClick;
+	public bool figure;
 
 	void OnMouseUpAsButton()
 	{
-		EffectMusicController.Instance.PlayButtonAudio();
+		if (!figure) EffectMusicController.Instance.PlayButtonAudio();
 		if (onClick != null) onClick();
 	}
 }
