@@ -40,6 +40,7 @@ namespace UnityEngine
 		{
 			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
 			GameObject copy = new GameObject(source.name + "(Clone)");
+			copy.active = false;
 			copy.tag = source.tag;
 			copy.transform.position = position;
 			copy.transform.localScale = source.transform.localScale;
@@ -51,6 +52,7 @@ namespace UnityEngine
 				copy.Attach(clone);
 				if (c == original) result = clone;
 			}
+			copy.SetActive(true);
 			return result;
 		}
 	}
