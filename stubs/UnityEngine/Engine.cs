@@ -91,7 +91,10 @@ namespace UnityEngine
 				if (!go.activeInHierarchy) continue;
 				List<string> parts = new List<string>();
 				foreach (Component c in go.components)
-					if (c.Show() != null) parts.Add(c.Show());
+				{
+					string shown = c.Show();
+					if (shown != null) parts.Add(shown);
+				}
 				if (parts.Count == 0) continue;
 				Vector3 p = go.transform.position;
 				string scale = go.transform.localScale.x == 1 ? "" : string.Format(" x{0:0.00}", go.transform.localScale.x);
