@@ -36,4 +36,13 @@ public class BackgroundMusicController : MonoBehaviour
 			audioSrc.volume = 0;
 		}
 	}
+
+	public void Stop()
+	{
+		AudioSource audioSrc = gameObject.GetComponent<AudioSource>();
+		if(audioSrc != null && audioSrc.isPlaying)
+		{
+			audioSrc.Stop();
+		}
+	}
 }

@@ -88,7 +88,7 @@ public class PlayerPrefsController {
     //게임종료시 배경음악을 중지 시킵니다.
     public void StopBgMusic()
     {
-        EffectMusicController.Instance.Stop();
+        BackgroundMusicController.Instance.Stop();
     }
 
     /// <summary>

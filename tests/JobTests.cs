@@ -183,6 +183,8 @@ public class JobTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Game_ReviewState"));
 		Tap("music");
 		Assert.EndsWith("volume 0.80 playing", Line("bgMusic"));
+		PlayerPrefsController.Instance.StopBgMusic();
+		Assert.Contains("stopped", Line("bgMusic"));
 	}
 
 	[Fact]
