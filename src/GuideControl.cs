@@ -30,10 +30,11 @@ public class GuideControl : MonoBehaviour {
 	//当手指第一次接触到忍者时忍者会执行攻击动作,询问是否为点击为真，如果真则将教程界面设为不可见。
 	private IEnumerator NinjaClick()
 	{
-		// Acts only after Instruction1Click has allowed it, and the flag is cleared below either
-		// way, so repeat taps do nothing.
+		// Acts only after Instruction1Click has allowed it, and the flag is cleared at once, so
+		// repeat taps do nothing.
 		if(HandControl.CanBeClick)
 		{
+			HandControl.CanBeClick = false;
 			indexNinja.SetSprite("main_ninja_black_3");
 			score.text = "1";
 			otherNinja1.gameObject.SetActive(false);  
@@ -57,7 +58,6 @@ public class GuideControl : MonoBehaviour {
 
 			startButton.SetActive(true);//立即自动弹出提示开始按钮
 		}
-		HandControl.CanBeClick = false;
 	}
 
 	//startButton相当于指示如何进入游戏的按钮，当点击后，开始运行游戏，将背景变黑，并将引导界面和最后一步提示给隐藏了。
