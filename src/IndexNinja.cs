@@ -26,6 +26,11 @@ public class IndexNinja : MonoBehaviour {
 		GameEventManager.GameStart+=new GameEventManager.GameEvent(GameStart);
 		GameEventManager.GameOver+=new GameEventManager.GameEvent(GameOver);
 	}
+	void OnDisable()
+	{
+		GameEventManager.GameStart-=new GameEventManager.GameEvent(GameStart);
+		GameEventManager.GameOver-=new GameEventManager.GameEvent(GameOver);
+	}
 	/// <summary>
 	/// Colour 0 to 5 and type 0 to 4 play black to red with suffix 1 to 5, as in OtherNinja.
 	/// </summary>

@@ -27,6 +27,11 @@ public class OtherNinja : MonoBehaviour {
 		GameEventManager.GameStart+=new GameEventManager.GameEvent(GameStart);
 		GameEventManager.GameOver+=new GameEventManager.GameEvent(GameOver);
 	}
+	void OnDisable()
+	{
+		GameEventManager.GameStart-=new GameEventManager.GameEvent(GameStart);
+		GameEventManager.GameOver-=new GameEventManager.GameEvent(GameOver);
+	}
 	/// <summary>
 	/// Colour 0 to 5 and type 0 to 4 pick clips black to red with suffix 1 to 5; for example,
 	/// colour 2 and type 3 play green_4.

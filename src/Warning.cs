@@ -18,6 +18,11 @@ public class Warning : MonoBehaviour {
 		GameEventManager.GameStart+=GameStart;
 		GameEventManager.GameOver+=GameOver;
 	}
+
+	void OnDisable(){
+		GameEventManager.GameStart-=GameStart;
+		GameEventManager.GameOver-=GameOver;
+	}
 	
 	void Start () {
 		if(type == WarningType.leftDoor){

@@ -38,6 +38,7 @@ namespace UnityEngine
 			pressed = null;
 			foreach (GameObject go in doomed)
 			{
+				if (go.activeInHierarchy) foreach (Component c in go.components.ToArray()) c.Call("OnDisable");
 				go.destroyed = true;
 				foreach (Component c in go.components) c.destroyed = true;
 				objects.Remove(go);

@@ -103,7 +103,12 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			bool was = activeInHierarchy;
+			List<GameObject> shown = Engine.objects.FindAll(go => go.activeInHierarchy && go.Under(this));
 			active = value;
+			// What was shown and is now hidden is disabled; what is shown again wakes.
+			if (!activeInHierarchy)
+				foreach (GameObject go in shown)
+					foreach (Component c in go.components.ToArray()) c.Call("OnDisable");
 			if (was || !activeInHierarchy) return;
 			// It and every child shown with it wake, in the order they were made.
 			foreach (GameObject go in Engine.objects.ToArray())
