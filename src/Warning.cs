@@ -43,9 +43,9 @@ public class Warning : MonoBehaviour {
 		path[4] = new Vector3(-480,0,-1);
 		
 		while (true) {			
-			// A new 0.4 s tween every 0.1 s, so tweens keep being restarted before they finish.
+			// A new 0.4 s tween as each one finishes, so the in-and-out motion repeats.
 			iTween.MoveTo(gameObject,iTween.Hash("path",path,"time",0.4f));
-			yield return new WaitForSeconds (0.1f);
+			yield return new WaitForSeconds (0.4f);
 		}
 	}
 	IEnumerator RightWarning () {
@@ -59,7 +59,7 @@ public class Warning : MonoBehaviour {
 		while (true) {			
 			// Time passed as a double here, unlike the float in LeftWarning.
 			iTween.MoveTo(gameObject,iTween.Hash("path",path,"time",0.4));
-			yield return new WaitForSeconds (0.1f);
+			yield return new WaitForSeconds (0.4f);
 		}
 	}
 	
