@@ -38,7 +38,7 @@ namespace UnityEngine
 			pressed = null;
 			foreach (GameObject go in doomed)
 			{
-				if (go.activeInHierarchy) foreach (Component c in go.components.ToArray()) c.Call("OnDisable");
+				if (go.activeInHierarchy) go.Disable();
 				go.destroyed = true;
 				foreach (Component c in go.components) c.destroyed = true;
 				objects.Remove(go);

@@ -103,17 +103,20 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			bool was = activeInHierarchy;
-			List<GameObject> shown = Engine.objects.FindAll(go => go.activeInHierarchy && go.Under(this));
+			// It and every child shown with it are disabled when it is hidden.
+			List<GameObject> hidden = was && !value ? Engine.objects.FindAll(go => go.activeInHierarchy && go.Under(this)) : new List<GameObject>();
 			active = value;
-			// What was shown and is now hidden is disabled; what is shown again wakes.
-			if (!activeInHierarchy)
-				foreach (GameObject go in shown)
-					foreach (Component c in go.components.ToArray()) c.Call("OnDisable");
+			foreach (GameObject go in hidden) go.Disable();
 			if (was || !activeInHierarchy) return;
 			// It and every child shown with it wake, in the order they were made.
 			foreach (GameObject go in Engine.objects.ToArray())
 				if (go.activeInHierarchy && go.Under(this))
 					foreach (Component c in go.components.ToArray()) c.Wake();
+		}
+
+		internal void Disable()
+		{
+			foreach (Component c in components.ToArray()) c.Call("OnDisable");
 		}
 
 		bool Under(GameObject ancestor)
