@@ -32,7 +32,7 @@ public class GamePause : MonoBehaviour {
 	}//On pause button for check game state for change game state.
 
 	public void transfromGameState(){
-		if ((int)gameState == (int)GameState.Runing)
+		if (gameState == GameState.Runing)
 		{
 			pauseGame();
 		}
