@@ -13,8 +13,8 @@ public class GameControl : MonoBehaviour {
 
 	void OnEnable()
 	{
-		GameEventManager.GameOver+=new GameEventManager.GameEvent(GameOver);
-		GameEventManager.GameInit+=new GameEventManager.GameEvent(GameInit);
+		GameEventManager.GameOver+=GameOver;
+		GameEventManager.GameInit+=GameInit;
 	}
 
 	void Start()

@@ -23,13 +23,13 @@ public class IndexNinja : MonoBehaviour {
 	}
 	void OnEnable()
 	{
-		GameEventManager.GameStart+=new GameEventManager.GameEvent(GameStart);
-		GameEventManager.GameOver+=new GameEventManager.GameEvent(GameOver);
+		GameEventManager.GameStart+=GameStart;
+		GameEventManager.GameOver+=GameOver;
 	}
 	void OnDisable()
 	{
-		GameEventManager.GameStart-=new GameEventManager.GameEvent(GameStart);
-		GameEventManager.GameOver-=new GameEventManager.GameEvent(GameOver);
+		GameEventManager.GameStart-=GameStart;
+		GameEventManager.GameOver-=GameOver;
 	}
 	/// <summary>
 	/// Colour 0 to 5 and type 0 to 4 play black to red with suffix 1 to 5, as in OtherNinja.

@@ -18,9 +18,9 @@ public class MoveManage : MonoBehaviour {
 
 	void OnEnable()
 	{
-		GameEventManager.GameStart+=new GameEventManager.GameEvent(GameStart);
-		GameEventManager.GameOver+=new GameEventManager.GameEvent(GameOver);
-		GameEventManager.GameInit+=new GameEventManager.GameEvent(GameInit);
+		GameEventManager.GameStart+=GameStart;
+		GameEventManager.GameOver+=GameOver;
+		GameEventManager.GameInit+=GameInit;
 	}
 
 	void Create(GameObject prefab)

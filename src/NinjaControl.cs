@@ -19,9 +19,9 @@ public class NinjaControl : MonoBehaviour {
 	public static Vector3[][] position=new Vector3[7][];
 	void OnEnable()
 	{
-		GameEventManager.GameStart+=new GameEventManager.GameEvent(GameStart);
-		GameEventManager.GameOver+=new GameEventManager.GameEvent(GameOver);
-		GameEventManager.GameInit+=new GameEventManager.GameEvent(GameInit);//以上均为游戏状态相关的事件控制
+		GameEventManager.GameStart+=GameStart;
+		GameEventManager.GameOver+=GameOver;
+		GameEventManager.GameInit+=GameInit;//以上均为游戏状态相关的事件控制
 	}
 	// Use this for initialization
 	void Awake () {
