@@ -57,15 +57,14 @@ public class Warning : MonoBehaviour {
 		path[4] = new Vector3(480,0,-1);
 		
 		while (true) {			
-			// Time passed as a double here, unlike the float in LeftWarning.
-			iTween.MoveTo(gameObject,iTween.Hash("path",path,"time",0.4));
+			iTween.MoveTo(gameObject,iTween.Hash("path",path,"time",0.4f));
 			yield return new WaitForSeconds (0.4f);
 		}
 	}
 	
 	void Update () {
 		if(recycle){
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(gameObject);
 		}
 	}
 	/// <summary>
