@@ -39,10 +39,10 @@ public class ScoreManage : MonoBehaviour {
 	void Update () {
 		// Labels refresh only while no round is running.
 		if(!GameControl.isStart){
-			PlayerGrade.text = string.Empty + PlayerScore;
-			BestGrade1.text = string.Empty + BestScore1;
-			BestGrade2.text = string.Empty + BestScore2;
-			BestGrade3.text = string.Empty + BestScore3;
+			PlayerGrade.text = "" + PlayerScore;
+			BestGrade1.text = "" + BestScore1;
+			BestGrade2.text = "" + BestScore2;
+			BestGrade3.text = "" + BestScore3;
 		}
 	}
 	/// <summary>
