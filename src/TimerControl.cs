@@ -34,7 +34,7 @@ public class TimerControl : MonoBehaviour {
                 Timer = 0;
             }
             score.text = "" + ScoreManage.PlayerScore;
-            time.text = "" + Timer.ToString("0.00");
+            time.text = Timer.ToString("0.00");
         }
     }
     void GameStart()
