@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class ShareScript : MonoBehaviour {
     void ShareGame()
@@ -8,7 +7,7 @@ public class ShareScript : MonoBehaviour {
 		string textTips = null;
 		if(GameControl.isOver){
 			// Range(0,2) with int arguments excludes 2, so it picks 0 or 1.
-			int textIndex = UnityEngine.Random.Range(0,2);
+			int textIndex = Random.Range(0,2);
 			if(textIndex == 0){
 				textTips = "我刚刚在15秒内击败了"+ScoreManage.PlayerScore+"个盗墓贼 , 你敢不敢也来挑战一下？";
 			}
@@ -18,7 +17,7 @@ public class ShareScript : MonoBehaviour {
 		}
 		
 		else{
-			int textIndex = UnityEngine.Random.Range(0,2);
+			int textIndex = Random.Range(0,2);
 			if(textIndex == 0){
 				textTips = "#找出盗墓贼# 我找到了一款好玩的游戏《找出盗墓贼》, 大家也来玩玩吧！";
 			}
