@@ -27,14 +27,14 @@ public class SceneManage : MonoBehaviour
 		SceneTable.Add("Scene04" , Scene04);
 
 		// OnDisable must remove these same handlers.
-		Messenger.AddListener<string>("switchScene" , SwitchScene<string>);
-		Messenger.AddListener<string , float>("switchSceneDelay" , SwitchScene<string , float>);
+		Messenger.AddListener<string>("switchScene" , SwitchScene);
+		Messenger.AddListener<string , float>("switchSceneDelay" , SwitchScene);
 	}	
 
 	void OnDisable()
 	{
-		Messenger.RemoveListener<string>("switchScene" , SwitchScene<string>);
-		Messenger.RemoveListener<string , float>("switchSceneDelay" , SwitchScene<string , float>);
+		Messenger.RemoveListener<string>("switchScene" , SwitchScene);
+		Messenger.RemoveListener<string , float>("switchSceneDelay" , SwitchScene);
 	}
 
 	void Start () 
@@ -44,7 +44,7 @@ public class SceneManage : MonoBehaviour
 		CurrentScene.SetActive(true);
 	}
 
-	void SwitchScene<T>(string LoadSceneName)
+	void SwitchScene(string LoadSceneName)
 	{
 		if(SceneTable.Contains(LoadSceneName))
 		{
@@ -62,7 +62,7 @@ public class SceneManage : MonoBehaviour
 		}
 	}
 
-	void SwitchScene<T , U>(string LoadSceneName , float DelayTime)
+	void SwitchScene(string LoadSceneName , float DelayTime)
 	{
 		if(SceneTable.Contains(LoadSceneName))
 		{
